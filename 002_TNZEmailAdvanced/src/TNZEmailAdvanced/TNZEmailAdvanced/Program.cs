@@ -26,6 +26,7 @@ namespace TNZEmailAdvanced
             var theseAttachments = new System.Collections.Generic.List<TNZAPI.Messaging.Objects.Attachment>();
             theseAttachments.Add(new TNZAPI.Messaging.Objects.Attachment(@"d:\Test_Fax_Cover_Sheet.pdf"));
             theseAttachments.Add(new TNZAPI.Messaging.Objects.Attachment(@"d:\Test_Fax_Cover_Sheet.pdf"));
+            thisMessage.AddAttachments(theseAttachments);
 
             //Specifying sender details
             thisMessage.SetEmailFrom("mailer@company.example", "nobody", "notifications@company.example", "recipient.one@company.example");
